@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PriceTag : MonoBehaviour
+{
+    public int good_price;
+}
