@@ -85,16 +85,17 @@ public class ShopTests
     [Fact]
     public void ForeverGood_OwnedShowsEquipAndTheCurrentMarkFollowsTheChoice()
     {
-        Play("Car_1=1 CurrentCar=1");
-        Assert.Null(Find("Car_1_Price"));
-        Assert.True(Shows("Car_1_Current") && !Shows("Car_2_Current"));
+        Play("Car_2=1 CurrentCar=2");
+        Assert.Null(Find("Car_2_Price"));
+        Assert.True(Shows("Car_2_Current") && !Shows("Car_1_Current"));
         Tap("Btn_Car_1");
+        Tap("Btn_Car_2");
         Assert.True(Shows("EquipBtn") && !Shows("PurchaseBtn") && Shows("show_note_equip") && !Shows("show_note_price"));
 
-        Find("Btn_Car_2").GetComponent<BtnGoodsForever>().SetCurrentPlayer();
+        Find("Btn_Car_1").GetComponent<BtnGoodsForever>().SetCurrentPlayer();
         EnginePlayer.Frame();
-        Assert.Equal(2, PlayerPrefs.GetInt("CurrentCar", 0));
-        Assert.True(!Shows("Car_1_Current") && Shows("Car_2_Current"));
+        Assert.Equal(1, PlayerPrefs.GetInt("CurrentCar", 0));
+        Assert.True(Shows("Car_1_Current") && !Shows("Car_2_Current"));
     }
 
     [Fact]
