@@ -37,12 +37,14 @@ public static class Program
         }
     }
 
-    // What a player sees: what stands in front of the showcase camera, what shows on the page, and the saved game.
+    // What a player sees: what stands in front of the showcase camera, what shows on the page (the dialogs and
+    // tags away from the camera and the buttons' own art left out), and the saved game.
     static void Show()
     {
         GameObject[] shown = EnginePlayer.Objects.Where(go => go.activeInHierarchy && go.renderer && go.renderer.enabled).ToArray();
         Console.WriteLine("front: " + string.Join(", ", shown.Where(ShopScene.InFront).Select(go => go.name)));
-        Console.WriteLine("shows: " + string.Join(", ", shown.Where(go => Root(go).transform.position.x > -20f && !go.GetComponent<BtnNormalBase>()).Select(Name)));
+        Console.WriteLine("shows: " + string.Join(", ", shown.Where(go => Root(go).transform.position.x > -20f
+            && !go.GetComponent<BtnNormalBase>()).Select(Name)));
         Console.WriteLine("coins: " + PlayerPrefs.GetInt("CornScore", 0) + "; owned: "
             + string.Join(", ", ShopScene.Goods.Select(good => good + " " + PlayerPrefs.GetInt(good, 0)))
             + "; current car: " + PlayerPrefs.GetInt("CurrentCar", 0) + "; shop view: " + TempValue.staticShopView);
