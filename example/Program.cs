@@ -24,8 +24,9 @@ public static class Program
             float seconds;
             if (words.Length == 0) continue;
             Console.WriteLine("> " + line.Trim());
-            if (words.Length == 2 && words[0] == "tap" && GameObject.Find(words[1]))
-                EnginePlayer.Tap(GameObject.Find(words[1]));
+            GameObject target = words.Length == 2 && words[0] == "tap" ? GameObject.Find(words[1]) : null;
+            if (target)
+                EnginePlayer.Tap(target);
             else if (words.Length == 2 && words[0] == "tap")
                 Console.WriteLine("nothing named " + words[1] + " in the scene");
             else if (words.Length == 2 && words[0] == "wait"
