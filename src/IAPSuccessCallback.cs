@@ -21,7 +21,7 @@ public class IAPSuccessCallback : MonoBehaviour
 		PlayerPrefs.SetInt("CornScore",corns);
 	}
 
-	void ShareSuccess(string CornsNum)
+	void ShareSuccess(string platform)
 	{
         ShareViewController con = gameObject.GetComponentInChildren<ShareViewController>();
         if (con)
@@ -30,7 +30,7 @@ public class IAPSuccessCallback : MonoBehaviour
         }
 
         PlayerPrefs.SetInt("ShareTime", System.DateTime.Now.DayOfYear);
-		int num = int.Parse(CornsNum);
+		int num = int.Parse(platform);
         //用户分享完成后显示该社区图标到灰状态
         SetShareBtnGray(num);
         int cornsTemp = 6;
