@@ -116,9 +116,7 @@ public class BtnGoodsConsum : BtnGoodsBase
         LimitTag.transform.position = new Vector3(goods_camera.transform.position.x - 10f,
                 goods_camera.transform.position.y,
                 goods_camera.transform.position.z);
-        LimitTagView mLimitTag;
-        mLimitTag = LimitTag.GetComponent<LimitTagView>();
-        mLimitTag.enterTime = Time.time;
+        LimitTag.GetComponent<LimitTagView>().enterTime = Time.time;
         TempValue.staticShopView = true;
     }
 }

@@ -39,11 +39,9 @@ public class BtnGoodsIAP : BtnGoodsBase
         GameObject IAPObj = GameObject.FindWithTag("GoodsCamera");
 		AndroidIAP IAP = IAPObj.GetComponent<AndroidIAP>();
         
-        BtnGoodsIAP script = gameObject.GetComponent<BtnGoodsIAP>();
-        int iapIndex = script.indexTag;
         string ItemID = string.Empty;
         string price = string.Empty;
-        switch (iapIndex)
+        switch (indexTag)
         {
             case 60: ItemID = "Gold01"; price = "0.99"; break;
             case 61: ItemID = "Gold02"; price = "1.99"; break;

@@ -131,9 +131,7 @@ public class BtnGoodsPackage : BtnGoodsBase
 		PackageLimit.transform.position = new Vector3(goods_camera.transform.position.x - 10f,
 									goods_camera.transform.position.y,
 									goods_camera.transform.position.z);
-		LimitTagView mLimitTag;
-		mLimitTag = PackageLimit.GetComponent<LimitTagView>();
-		mLimitTag.enterTime = Time.time;
+		PackageLimit.GetComponent<LimitTagView>().enterTime = Time.time;
 		TempValue.staticShopView = true;
 	}
 

@@ -33,9 +33,8 @@ public class IAPSuccessCallback : MonoBehaviour
 		int num = int.Parse(platform);
         //用户分享完成后显示该社区图标到灰状态
         SetShareBtnGray(num);
-        int cornsTemp = 6;
 		int corns = PlayerPrefs.GetInt("CornScore",0);
-        corns += cornsTemp * 100;
+        corns += 600;
 		PlayerPrefs.SetInt("CornScore",corns);
 		PlayerPrefs.SetInt("shared",1);
 	}
