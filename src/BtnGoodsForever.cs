@@ -119,7 +119,6 @@ public class BtnGoodsForever : BtnGoodsBase
         {
             note_equip.SetHide();
             PriceTag priceTag = good_price.GetComponent<PriceTag>();
-            TempValue.good_pri = 0;
             TempValue.good_pri = priceTag.good_price;
             rmb.renderer.enabled = false;
             rmbNumber.renderer.enabled = false;
