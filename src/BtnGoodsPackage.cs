@@ -78,8 +78,8 @@ public class BtnGoodsPackage : BtnGoodsBase
         }
         else
         {
-            Audio scc = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-            scc.PlayOneShot(94);
+            Audio script = GameObject.FindWithTag("Audio").GetComponent<Audio>();
+            script.PlayOneShot(94);
             CantGetThisPackage();
         }
 	}
