@@ -37,8 +37,8 @@ public class BtnGoodsConsum : BtnGoodsBase
 
 	public override void ReleaseFunction ()
 	{
-        Numbers currSkillsNum = goods_Num.GetComponentInChildren<Numbers>();
-        if (currSkillsNum.number >= 99)
+        Numbers currGoodsNum = goods_Num.GetComponentInChildren<Numbers>();
+        if (currGoodsNum.number >= 99)
         {
             CantGetMoreThis();
             return;
