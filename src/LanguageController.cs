@@ -41,9 +41,9 @@ public class LanguageController : MonoBehaviour
     {
         if (Application.systemLanguage.ToString().Equals("Chinese"))
         {
-            int sinaDay = PlayerPrefs.GetInt("SharePlat_sina", -1);
-            int tencentDay = PlayerPrefs.GetInt("SharePlat_tencent", -1);
-            if (SharePlatform % 10 == sinaDay || (SharePlatform % 10 == tencentDay && System.DateTime.Now.DayOfYear == dayOfYear))
+            int sinaTag = PlayerPrefs.GetInt("SharePlat_sina", -1);
+            int tencentTag = PlayerPrefs.GetInt("SharePlat_tencent", -1);
+            if (SharePlatform % 10 == sinaTag || (SharePlatform % 10 == tencentTag && System.DateTime.Now.DayOfYear == dayOfYear))
             {
                 grayTagRMB.renderer.enabled = true;
                 grayTagOther.renderer.enabled = false;
@@ -60,9 +60,9 @@ public class LanguageController : MonoBehaviour
         }
         else
         {
-            int fbDay = PlayerPrefs.GetInt("SharePlat_fb", -1);
-            int twDay = PlayerPrefs.GetInt("SharePlat_twitter", -1);
-            if (SharePlatform/10 == fbDay || (SharePlatform/10 == twDay && System.DateTime.Now.DayOfYear == dayOfYear))
+            int fbTag = PlayerPrefs.GetInt("SharePlat_fb", -1);
+            int twTag = PlayerPrefs.GetInt("SharePlat_twitter", -1);
+            if (SharePlatform/10 == fbTag || (SharePlatform/10 == twTag && System.DateTime.Now.DayOfYear == dayOfYear))
             {
                 grayTagRMB.renderer.enabled = false;
                 grayTagOther.renderer.enabled = true;
